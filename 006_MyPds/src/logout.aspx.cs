@@ -1,0 +1,35 @@
+namespace MyPds {
+	using System;
+	using System.Web;
+	using System.Web.UI.WebControls;
+	using System.Web.UI.HtmlControls;
+
+	/// <summary>
+	///		logout에 대한 요약 설명입니다.
+	/// </summary>
+	public class logout : System.Web.UI.Page {
+
+		private void Page_Load(object sender, System.EventArgs e) {
+			Session.RemoveAll();
+			Response.Redirect("login.aspx");
+		}
+
+		#region Web Form Designer generated code
+		override protected void OnInit(EventArgs e) {
+			//
+			// CODEGEN: 이 호출은 ASP.NET Web Form 디자이너에 필요합니다.
+			//
+			InitializeComponent();
+			base.OnInit(e);
+		}
+		
+		/// <summary>
+		///		디자이너 지원에 필요한 메서드입니다.
+		///		이 메서드의 내용을 코드 편집기로 수정하지 마십시오.
+		/// </summary>
+		private void InitializeComponent() {    
+			this.Load += new System.EventHandler(this.Page_Load);
+		}
+		#endregion
+	}
+}
