@@ -7,6 +7,7 @@ here=$(pwd)
 case ${1:-} in
 test)
 	dotnet build Enterprise.slnx
+	stubs/SqlServer/setup.sh
 	dotnet test Enterprise.slnx --no-build
 	;;
 example)
