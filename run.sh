@@ -4,6 +4,14 @@ set -eu
 cd "$(dirname "$0")"
 here=$(pwd)
 
+# Serves a web part: web PROJECT PORT FIRST_PAGE
+web() {
+	dotnet build "$1" -v q -nologo > /dev/null
+	stubs/SqlServer/setup.sh
+	scripts/webhost.sh start "$(dirname "$1")" "$2"
+	echo "http://127.0.0.1:$2/$3 (stop it with: scripts/webhost.sh stop $2)"
+}
+
 case ${1:-} in
 test)
 	dotnet build Enterprise.slnx
@@ -14,8 +22,11 @@ example)
 	dotnet build 001_MyComponent/example/MyComponentExample.csproj -v q -nologo > /dev/null
 	mono 001_MyComponent/example/bin/Debug/net48/MyComponentExample.exe
 	;;
+belvanor)
+	web 002_BelvaNor/src/BelvaNor.csproj 8082 Default.aspx
+	;;
 *)
-	echo "usage: $0 test|example" >&2
+	echo "usage: $0 test|example|belvanor" >&2
 	exit 2
 	;;
 esac

@@ -21,7 +21,7 @@ for file in "$top"/[0-9][0-9][0-9]_*/db/*.sql; do
 	[ -e "$file" ] || continue
 	db=$(basename "$file" .sql)
 	[ -n "$(as_postgres -c "SELECT 1 FROM pg_database WHERE datname = '$db'")" ] && continue
-	as_postgres -c "CREATE DATABASE $db OWNER sqlserver"
+	as_postgres -c "CREATE DATABASE $db OWNER sqlserver ENCODING 'UTF8' TEMPLATE template0"
 	PGPASSWORD=sqlserver psql -h 127.0.0.1 -p "$port" -U sqlserver -d "$db" -v ON_ERROR_STOP=1 -q \
 		-f "$here/builtins.sql" -f "$file"
 done

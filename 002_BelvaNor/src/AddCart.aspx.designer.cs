@@ -1,0 +1,12 @@
+namespace BelvaNor
+{
+	public partial class AddCart
+	{
+		/// <summary>
+		/// 디자이너 지원에 필요한 메서드입니다.
+		/// </summary>
+		private void InitializeComponent()
+		{
+		}
+	}
+}

@@ -1,0 +1,13 @@
+namespace BelvaNor
+{
+	public abstract partial class C_Header
+	{
+		/// <summary>
+		/// 디자이너 지원에 필요한 메서드입니다.
+		/// </summary>
+		private void InitializeComponent()
+		{
+			this.logOut.Click += new System.EventHandler(this.logOut_Click);
+		}
+	}
+}

@@ -1,0 +1,13 @@
+namespace BelvaNor
+{
+	public partial class CustomerJoin
+	{
+		/// <summary>
+		/// 디자이너 지원에 필요한 메서드입니다.
+		/// </summary>
+		private void InitializeComponent()
+		{
+			this.register.Click += new System.EventHandler(this.register_Click);
+		}
+	}
+}

@@ -1,0 +1,13 @@
+namespace BelvaNor
+{
+	public partial class LogIn
+	{
+		/// <summary>
+		/// 디자이너 지원에 필요한 메서드입니다.
+		/// </summary>
+		private void InitializeComponent()
+		{
+			this.LogInButton.Click += new System.EventHandler(this.LogInButton_Click);
+		}
+	}
+}

@@ -1,0 +1,153 @@
+using System;
+using System.Data.SqlClient;
+using System.IO;
+using System.Security.Cryptography;
+using System.Text;
+using Xunit;
+
+namespace Tests
+{
+	public class BelvaNorHost : WebHost
+	{
+		public BelvaNorHost() : base(Path.Combine(Root, "002_BelvaNor", "src"), 8182) { }
+	}
+
+	public class BelvaNorTests : IClassFixture<BelvaNorHost>
+	{
+		readonly BelvaNorHost host;
+		static int next;
+
+		public BelvaNorTests(BelvaNorHost host)
+		{
+			this.host = host;
+		}
+
+		static string NewId()
+		{
+			return "c" + (DateTime.Now.Ticks % 100000000) + "x" + next++;
+		}
+
+		static object Query(string sql, string id)
+		{
+			using (var connection = new SqlConnection("server=localhost;user id=sa;password=x;database=BelvaNor"))
+			{
+				connection.Open();
+				var command = new SqlCommand(sql, connection);
+				command.Parameters.Add(new SqlParameter("@Id", id));
+				return command.ExecuteScalar();
+			}
+		}
+
+		WebSession Join(string id, string pass, string name)
+		{
+			var session = new WebSession(host.BaseUrl);
+			session.Get("CustomerJoin.aspx");
+			session.Post("txtCustomerId", id, "txtPass", pass, "txtPassConfirm", pass,
+				"txtCustomerName", name, "txtCustomerEmail", id + "@example.com", "register", "가입");
+			return session;
+		}
+
+		[Fact]
+		public void HomeShowsHeaderCategoriesSearchAndTodaysProducts()
+		{
+			string html = new WebSession(host.BaseUrl).Get("Default.aspx");
+			Assert.Contains("href=\"LogIn.aspx\"", html);
+			Assert.Contains("<a href=\"ProductInfo.aspx?categoryId=2\">카메라</a>", html);
+			Assert.Contains("name=\"Search$txtSearch\"", html);
+			Assert.Contains("ProductDetail.aspx?productId=3", html);
+			Assert.DoesNotContain("ProductDetail.aspx?productId=2", html);
+		}
+
+		[Fact]
+		public void CategoryPageListsItsProducts()
+		{
+			string html = new WebSession(host.BaseUrl).Get("ProductInfo.aspx?categoryId=1");
+			Assert.Contains("노트북 A15", html);
+			Assert.Contains("데스크톱 D7", html);
+			Assert.DoesNotContain("미러리스 M2", html);
+		}
+
+		[Fact]
+		public void ProductDetailShowsTheProduct()
+		{
+			string html = new WebSession(host.BaseUrl).Get("ProductDetail.aspx?productId=3");
+			Assert.Contains("<span id=\"ProductName\">미러리스 M2</span>", html);
+			Assert.Contains("src=\"imgs/blank.gif\"", html);
+			Assert.Contains("<span id=\"ProductPrice\">750000</span>", html);
+			Assert.Contains("href=\"http://www.example.org\">누리광학</a>", html);
+			Assert.Contains("작은 미러리스 카메라", html);
+			Assert.Contains("2400만 화소", html);
+			Assert.Contains("href=\"AddCart.aspx?productId=3\"", html);
+		}
+
+		[Fact]
+		public void SearchByProductNameAndByVendorName()
+		{
+			var session = new WebSession(host.BaseUrl);
+			session.Get("Default.aspx");
+			string html = session.Post("Search$searchCondition", "1", "Search$txtSearch", "노트북", "Search$search", "검색");
+			Assert.Contains("SearchResult.aspx", session.Url);
+			Assert.Contains("href=\"ProductDetail.aspx?productId=1\">노트북 A15</a>", html);
+			Assert.DoesNotContain("데스크톱", html);
+			session.Get("Default.aspx");
+			html = session.Post("Search$searchCondition", "2", "Search$txtSearch", "누리", "Search$search", "검색");
+			Assert.Contains("href=\"ProductDetail.aspx?productId=3\">미러리스 M2</a>", html);
+			Assert.Contains("href=\"ProductDetail.aspx?productId=4\">렌즈 50mm</a>", html);
+			Assert.DoesNotContain("노트북", html);
+		}
+
+		[Fact]
+		public void JoinStoresTheCustomerWithTheHashAndLogsIn()
+		{
+			string id = NewId();
+			WebSession session = Join(id, "secret", "홍길동");
+			Assert.EndsWith("/Default.aspx", session.Url);
+			Assert.Contains(id + "( 홍길동 )님 반갑습니다", session.Html);
+			string sha1 = BitConverter.ToString(SHA1.Create().ComputeHash(Encoding.UTF8.GetBytes("secret"))).Replace("-", "");
+			Assert.Equal(sha1, Query("select Pass from Customer where CustomerId = @Id", id));
+		}
+
+		[Fact]
+		public void JoinWithAnEmptyRequiredFieldShowsItsMessageAndStoresNothing()
+		{
+			string id = NewId();
+			var session = new WebSession(host.BaseUrl);
+			session.Get("CustomerJoin.aspx");
+			string html = session.Post("txtCustomerId", id, "txtPass", "p", "txtPassConfirm", "p",
+				"txtCustomerName", "", "txtCustomerEmail", id + "@example.com", "register", "가입");
+			Assert.Contains("CustomerJoin.aspx", session.Url);
+			Assert.Matches("<span id=\"RequiredFieldValidator4\"[^>]*>이름을 입력하세요.</span>", html);
+			Assert.DoesNotMatch("<span id=\"RequiredFieldValidator4\"[^>]*visibility:hidden", html);
+			Assert.Null(Query("select Name from Customer where CustomerId = @Id", id));
+		}
+
+		[Fact]
+		public void LogInWithTheRightPasswordOnlyAndLogOut()
+		{
+			string id = NewId();
+			Join(id, "right", "고객");
+			var session = new WebSession(host.BaseUrl);
+			session.Get("LogIn.aspx");
+			session.Post("txtCustomerId", id, "txtCustomerPass", "wrong", "LogInButton", "로그인");
+			Assert.EndsWith("/Default.aspx", session.Url);
+			Assert.Contains("href=\"LogIn.aspx\"", session.Html);
+			session.Get("LogIn.aspx");
+			session.Post("txtCustomerId", id, "txtCustomerPass", "right", "LogInButton", "로그인");
+			Assert.Contains(id + "( 고객 )님 반갑습니다", session.Html);
+			session.Post("Header$logOut", "로그아웃");
+			Assert.Contains("href=\"LogIn.aspx\"", session.Html);
+			Assert.DoesNotContain("님 반갑습니다", session.Get("Default.aspx"));
+		}
+
+		[Fact]
+		public void ErrorPageShowsWhenAPageFailsAndDefault2Renders()
+		{
+			string id = NewId();
+			Join(id, "p", "first");
+			WebSession session = Join(id, "p", "second");
+			Assert.Contains("ErrorPage.aspx", session.Url);
+			Assert.Contains("오류가 발생했습니다.", session.Html);
+			Assert.Contains("BelvaNor", new WebSession(host.BaseUrl).Get("Default2.aspx"));
+		}
+	}
+}

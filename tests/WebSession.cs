@@ -1,0 +1,99 @@
+using System;
+using System.Collections.Generic;
+using System.Diagnostics;
+using System.IO;
+using System.Net;
+using System.Text;
+using System.Text.RegularExpressions;
+
+namespace Tests
+{
+	/// <summary>A web part served by scripts/webhost.sh for the tests of one class.</summary>
+	public abstract class WebHost : IDisposable
+	{
+		public static readonly string Root = FindRoot();
+		public readonly string BaseUrl;
+		readonly int port;
+
+		protected WebHost(string webRoot, int port)
+		{
+			this.port = port;
+			BaseUrl = "http://127.0.0.1:" + port + "/";
+			Script("start \"" + webRoot + "\" " + port);
+		}
+
+		public void Dispose()
+		{
+			Script("stop " + port);
+		}
+
+		static void Script(string arguments)
+		{
+			var info = new ProcessStartInfo("bash", "\"" + Path.Combine(Root, "scripts", "webhost.sh") + "\" " + arguments) { UseShellExecute = false };
+			using (Process process = Process.Start(info))
+			{
+				process.WaitForExit();
+				if (process.ExitCode != 0)
+					throw new InvalidOperationException("webhost.sh " + arguments + " failed");
+			}
+		}
+
+		static string FindRoot()
+		{
+			string dir = AppDomain.CurrentDomain.BaseDirectory;
+			while (!File.Exists(Path.Combine(dir, "Enterprise.slnx")))
+				dir = Path.GetDirectoryName(dir.TrimEnd('/'));
+			return dir;
+		}
+	}
+
+	/// <summary>A browser's part: cookies, redirects, and postbacks carrying the page's hidden fields.</summary>
+	public class WebSession
+	{
+		readonly CookieContainer cookies = new CookieContainer();
+		readonly string baseUrl;
+		public string Url;
+		public string Html;
+
+		public WebSession(string baseUrl)
+		{
+			this.baseUrl = baseUrl;
+		}
+
+		public string Get(string path)
+		{
+			return Send((HttpWebRequest)WebRequest.Create(new Uri(new Uri(baseUrl), path)), null, null);
+		}
+
+		/// <summary>Posts the current page's form back with its hidden fields and the given fields.</summary>
+		public string Post(params string[] nameValues)
+		{
+			var fields = new List<string>();
+			foreach (Match m in Regex.Matches(Html, "<input type=\"hidden\" name=\"([^\"]*)\" id=\"[^\"]*\" value=\"([^\"]*)\""))
+				fields.Add(Uri.EscapeDataString(m.Groups[1].Value) + "=" + Uri.EscapeDataString(WebUtility.HtmlDecode(m.Groups[2].Value)));
+			for (int i = 0; i < nameValues.Length; i += 2)
+				fields.Add(Uri.EscapeDataString(nameValues[i]) + "=" + Uri.EscapeDataString(nameValues[i + 1]));
+			string action = WebUtility.HtmlDecode(Regex.Match(Html, "<form [^>]*action=\"([^\"]*)\"").Groups[1].Value);
+			var request = (HttpWebRequest)WebRequest.Create(new Uri(new Uri(Url), action));
+			return Send(request, "application/x-www-form-urlencoded", Encoding.UTF8.GetBytes(string.Join("&", fields)));
+		}
+
+		protected string Send(HttpWebRequest request, string contentType, byte[] body)
+		{
+			request.CookieContainer = cookies;
+			if (body != null)
+			{
+				request.Method = "POST";
+				request.ContentType = contentType;
+				using (Stream stream = request.GetRequestStream())
+					stream.Write(body, 0, body.Length);
+			}
+			using (var response = (HttpWebResponse)request.GetResponse())
+			using (var reader = new StreamReader(response.GetResponseStream(), Encoding.UTF8))
+			{
+				Url = response.ResponseUri.ToString();
+				return Html = reader.ReadToEnd();
+			}
+		}
+	}
+}
