@@ -1,4 +1,6 @@
 using System;
+using System.Collections.Generic;
+using System.Text.RegularExpressions;
 using System.Data.SqlClient;
 using System.IO;
 using System.Security.Cryptography;
@@ -148,6 +150,88 @@ namespace Tests
 			Assert.Contains("ErrorPage.aspx", session.Url);
 			Assert.Contains("오류가 발생했습니다.", session.Html);
 			Assert.Contains("BelvaNor", new WebSession(host.BaseUrl).Get("Default2.aspx"));
+		}
+
+		/// <summary>Posts the cart grid back: the row numbers to delete, the quantity for each row, and the button.</summary>
+		static void PostCart(WebSession session, int[] delete, string[] quantities, string button)
+		{
+			var fields = new List<string>();
+			MatchCollection boxes = Regex.Matches(session.Html, "name=\"([^\"]*)QuantityTextBox\"");
+			for (int i = 0; i < boxes.Count; i++)
+			{
+				fields.Add(boxes[i].Groups[1].Value + "QuantityTextBox");
+				fields.Add(quantities[i]);
+				if (Array.IndexOf(delete, i) >= 0)
+				{
+					fields.Add(boxes[i].Groups[1].Value + "itemDelete");
+					fields.Add("on");
+				}
+			}
+			fields.Add(button);
+			fields.Add(button == "updateCart" ? "변경" : "주문하기");
+			session.Post(fields.ToArray());
+		}
+
+		[Fact]
+		public void AddToCartAddsOneAndAgainAddsOne()
+		{
+			var session = new WebSession(host.BaseUrl);
+			session.Get("AddCart.aspx?productId=3");
+			string html = session.Get("AddCart.aspx?productId=3");
+			Assert.EndsWith("/ShowCart.aspx", session.Url);
+			Assert.Matches("미러리스 M2</td><td>750000</td><td>\\s*<input [^>]*value=\"2\"[^>]*/>\\s*</td><td>1500000</td>", html);
+		}
+
+		[Fact]
+		public void CartUpdateAppliesQuantitiesAndRemovesCheckedRows()
+		{
+			var session = new WebSession(host.BaseUrl);
+			Assert.Contains("쇼핑카트가 비어 있습니다.", session.Get("ShowCart.aspx"));
+			session.Get("AddCart.aspx?productId=1");
+			session.Get("AddCart.aspx?productId=3");
+			session.Get("AddCart.aspx?productId=5");
+			PostCart(session, new[] { 0 }, new[] { "1", "3", "-1" }, "updateCart");
+			Assert.DoesNotContain("노트북", session.Html);
+			Assert.Contains("<td>2250000</td>", session.Html);
+			Assert.Contains("<span id=\"QuantityLabel\">4</span>", session.Html);
+			Assert.Contains("<span id=\"PriceLabel\">2400000</span>", session.Html);
+			PostCart(session, new[] { 0, 1 }, new[] { "3", "1" }, "updateCart");
+			Assert.Contains("쇼핑카트가 비어 있습니다.", session.Html);
+		}
+
+		[Fact]
+		public void OrderAfterLogInStoresTheOrderAndEmptiesTheCart()
+		{
+			string id = NewId();
+			Join(id, "p", "주문자");
+			var session = new WebSession(host.BaseUrl);
+			session.Get("AddCart.aspx?productId=1");
+			session.Get("AddCart.aspx?productId=5");
+			PostCart(session, new int[0], new[] { "1", "1" }, "orderProduct");
+			Assert.Contains("LogIn.aspx?destination=OrderProduct", session.Url);
+			session.Post("txtCustomerId", id, "txtCustomerPass", "p", "LogInButton", "로그인");
+			Assert.EndsWith("/OrderProduct.aspx", session.Url);
+			Assert.Contains("<span id=\"PriceLabel\">1350000</span>", session.Html);
+			session.Post("PayButton", "결제");
+			Assert.EndsWith("/Result.aspx", session.Url);
+			Assert.Equal(1350000, Query("select TotalPrice from Orders where CustomerId = @Id", id));
+			Assert.Equal(2L, Query("select count(*) from OrderDetail D join Orders O on D.OrderId = O.OrderId where O.CustomerId = @Id", id));
+			Assert.Contains("쇼핑카트가 비어 있습니다.", session.Get("ShowCart.aspx"));
+		}
+
+		[Fact]
+		public void TestCartShowsTotalsUpdatesAndGoesOnToOrder()
+		{
+			var session = new WebSession(host.BaseUrl);
+			session.Get("AddCart.aspx?productId=1");
+			session.Get("AddCart.aspx?productId=3");
+			string html = session.Get("testcart.aspx");
+			Assert.Contains("total=1950000", html);
+			PostCart(session, new[] { 0 }, new[] { "1", "2" }, "updateCart");
+			Assert.DoesNotContain("노트북", session.Html);
+			Assert.Contains("total=1500000", session.Html);
+			PostCart(session, new int[0], new[] { "2" }, "orderProduct");
+			Assert.Contains("LogIn.aspx?destination=OrderProduct", session.Url);
 		}
 	}
 }

@@ -36,6 +36,7 @@ namespace BelvaNor
 				dr["ProductPrice"] = price;
 				dr["ProductPriceTotal"] = price;			
 				dt.Rows.Add(dr);
+				dt.AcceptChanges();
 			}		
 			numOfItems++;
 		}

@@ -106,6 +106,7 @@ namespace BelvaNor
 					}
 					i++;
 				}			
+				cart.CartTable.AcceptChanges();
 				
 				if(isCartNull(cart))
 				{					

@@ -64,6 +64,7 @@ namespace BelvaNor
 					n++;
 					Label1.Text = int.Parse(((TextBox)item.FindControl("QuantityTextBox")).Text)+"         kkkkkkkkkkkkkkk";
 				}
+				cart.CartTable.AcceptChanges();
 				// Rebinding after edits shows the deleted rows gone and the new quantities.
 				cartDataSet.DataSource = cart.CartTable.DefaultView;
 				cartDataSet.DataBind();
@@ -87,12 +88,15 @@ namespace BelvaNor
 
 		public int getTotalPrice()
 		{
-			return 0;
+			int totalPrice = 0;
+			foreach(DataRow dr in cart.CartTable.Rows)
+				totalPrice = totalPrice + getItemTotal(dr["Quantity"], dr["ProductPrice"]);
+			return totalPrice;
 		}
 
 		private void orderProduct_Click(object sender, System.EventArgs e)
 		{
-		
+			Response.Redirect("OrderProduct.aspx");
 		}
 
 
