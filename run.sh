@@ -7,7 +7,7 @@ here=$(pwd)
 # Serves a web part: web PROJECT PORT FIRST_PAGE
 web() {
 	dotnet build "$1" -v q -nologo > /dev/null
-	stubs/SqlServer/setup.sh
+	[ ! -d "$(dirname "$1")/../db" ] || stubs/SqlServer/setup.sh
 	scripts/webhost.sh start "$(dirname "$1")" "$2"
 	echo "http://127.0.0.1:$2/$3 (stop it with: scripts/webhost.sh stop $2)"
 }
@@ -25,8 +25,11 @@ example)
 belvanor)
 	web 002_BelvaNor/src/BelvaNor.csproj 8082 Default.aspx
 	;;
+guestbook)
+	web 003_GuestBook/src/GuestBook.csproj 8083 WebForm1.aspx
+	;;
 *)
-	echo "usage: $0 test|example|belvanor" >&2
+	echo "usage: $0 test|example|belvanor|guestbook" >&2
 	exit 2
 	;;
 esac
