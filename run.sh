@@ -28,8 +28,11 @@ belvanor)
 guestbook)
 	web 003_GuestBook/src/GuestBook.csproj 8083 WebForm1.aspx
 	;;
+pelnelia)
+	web 004_PelneLia/src/PelneLia.csproj 8084 MobileWebForm1.aspx
+	;;
 *)
-	echo "usage: $0 test|example|belvanor|guestbook" >&2
+	echo "usage: $0 test|example|belvanor|guestbook|pelnelia" >&2
 	exit 2
 	;;
 esac
