@@ -12,10 +12,27 @@ web() {
 	echo "http://127.0.0.1:$2/$3 (stop it with: scripts/webhost.sh stop $2)"
 }
 
+# An X display for MyEdit: the one given, else Xvfb on :99
+display() {
+	if [ -z "${DISPLAY:-}" ]; then
+		export DISPLAY=:99
+		pgrep -f "Xvfb :99" > /dev/null || { setsid Xvfb :99 -screen 0 1024x768x24 > /dev/null 2>&1 < /dev/null & sleep 1; }
+	fi
+}
+
+# The printer stand-in: cups with cups-pdf as the default printer PDF (prints land in ~/PDF)
+printer() {
+	pgrep -x cupsd > /dev/null || cupsd
+	lpstat -p PDF > /dev/null 2>&1 || lpadmin -p PDF -E -v cups-pdf:/ -m lsb/usr/cups-pdf/CUPS-PDF_opt.ppd 2> /dev/null
+	lpadmin -d PDF
+}
+
 case ${1:-} in
 test)
 	dotnet build Enterprise.slnx
 	stubs/SqlServer/setup.sh
+	display
+	printer
 	dotnet test Enterprise.slnx --no-build
 	;;
 example)
@@ -31,8 +48,14 @@ guestbook)
 pelnelia)
 	web 004_PelneLia/src/PelneLia.csproj 8084 MobileWebForm1.aspx
 	;;
+myedit)
+	dotnet build 005_MyEdit/src/MyEdit.csproj -v q -nologo > /dev/null
+	display
+	printer
+	mono 005_MyEdit/src/bin/Debug/net48/MyEdit.exe
+	;;
 *)
-	echo "usage: $0 test|example|belvanor|guestbook|pelnelia" >&2
+	echo "usage: $0 test|example|belvanor|guestbook|pelnelia|myedit" >&2
 	exit 2
 	;;
 esac

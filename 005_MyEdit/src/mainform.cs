@@ -144,6 +144,7 @@ namespace MyEdit
 			this.richtextbox.Size = new System.Drawing.Size(488, 367);
 			this.richtextbox.TabIndex = 2;
 			this.richtextbox.Text = "";
+			this.richtextbox.TextChanged += new System.EventHandler(this.richtextbox_TextChanged);
 
 			// main menu
 			this.mainMenu1.MenuItems.AddRange(
@@ -357,7 +358,7 @@ namespace MyEdit
 					this.toolbar});
 			this.Menu = this.mainMenu1;
 			this.Name = "MainForm";
-			this.Text = "에디터";
+			this.Text = "제목없음";
 			this.ResumeLayout(false);
 		}
 		#endregion
@@ -423,6 +424,7 @@ namespace MyEdit
 					richtextbox.SelectionStart = 0;
 					richtextbox.SelectionLength = 0;
 					this.Text = tempfilename;
+					isModified = false;
 					sr.Close();
 					// Printing reads its lines from this reader, which opens the file on disk
 					// rather than the box text. Each PrintPage call continues from where the
@@ -581,10 +583,12 @@ namespace MyEdit
 						saveDocument();
 						richtextbox.Text = "";
 						this.Text = "제목없음";
+						isModified = false;
 						break;
 					case DialogResult.No:
 						richtextbox.Text = "";
 						this.Text = "제목없음";						
+						isModified = false;
 						break;
 					case DialogResult.Cancel:
 						break;
@@ -594,6 +598,7 @@ namespace MyEdit
 			{
 				this.richtextbox.Text = "";
 				this.Text = "제목없음";
+				isModified = false;
 			}
 
 		}
@@ -626,7 +631,7 @@ namespace MyEdit
 		private void mnuDelete_Click(object sender, System.EventArgs e) 
 		{
 			if(richtextbox.SelectedText != "") 
-				richtextbox.Clear();
+				richtextbox.SelectedText = "";
 		}
 
 		private void mnuSelectAll_Click(object sender, System.EventArgs e) 
@@ -706,6 +711,11 @@ namespace MyEdit
 		{
 			if (richtextbox.CanRedo == true)
 				richtextbox.Redo();
+		}
+
+		private void richtextbox_TextChanged(object sender, System.EventArgs e)
+		{
+			isModified = true;
 		}
 	}
 }
