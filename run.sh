@@ -48,6 +48,9 @@ guestbook)
 pelnelia)
 	web 004_PelneLia/src/PelneLia.csproj 8084 MobileWebForm1.aspx
 	;;
+mypds)
+	web 006_MyPds/src/MyPds.csproj 8086 Login.aspx
+	;;
 myedit)
 	dotnet build 005_MyEdit/src/MyEdit.csproj -v q -nologo > /dev/null
 	display
@@ -55,7 +58,7 @@ myedit)
 	mono 005_MyEdit/src/bin/Debug/net48/MyEdit.exe
 	;;
 *)
-	echo "usage: $0 test|example|belvanor|guestbook|pelnelia|myedit" >&2
+	echo "usage: $0 test|example|belvanor|guestbook|pelnelia|mypds|myedit" >&2
 	exit 2
 	;;
 esac

@@ -69,15 +69,44 @@ namespace Tests
 		public string Post(params string[] nameValues)
 		{
 			var fields = new List<string>();
+			foreach (string[] field in Fields(nameValues))
+				fields.Add(Uri.EscapeDataString(field[0]) + "=" + Uri.EscapeDataString(field[1]));
+			return Send(Action(), "application/x-www-form-urlencoded", Encoding.UTF8.GetBytes(string.Join("&", fields)));
+		}
+
+		/// <summary>Posts the current page's form back as multipart/form-data, with one file.</summary>
+		public string PostFile(string fileField, string fileName, byte[] file, params string[] nameValues)
+		{
+			var body = new MemoryStream();
+			Action<string> write = text => { byte[] b = Encoding.UTF8.GetBytes(text); body.Write(b, 0, b.Length); };
+			foreach (string[] field in Fields(nameValues))
+				write("--b0undary\r\nContent-Disposition: form-data; name=\"" + field[0] + "\"\r\n\r\n" + field[1] + "\r\n");
+			write("--b0undary\r\nContent-Disposition: form-data; name=\"" + fileField + "\"; filename=\"" + fileName
+				+ "\"\r\nContent-Type: application/octet-stream\r\n\r\n");
+			body.Write(file, 0, file.Length);
+			write("\r\n--b0undary--\r\n");
+			return Send(Action(), "multipart/form-data; boundary=b0undary", body.ToArray());
+		}
+
+		List<string[]> Fields(string[] nameValues)
+		{
+			var fields = new List<string[]>();
 			foreach (Match m in Regex.Matches(Html, "<input type=\"hidden\" name=\"([^\"]*)\" id=\"[^\"]*\" value=\"([^\"]*)\""))
 				if (Array.IndexOf(nameValues, m.Groups[1].Value) < 0)
-					fields.Add(Uri.EscapeDataString(m.Groups[1].Value) + "=" + Uri.EscapeDataString(WebUtility.HtmlDecode(m.Groups[2].Value)));
+					fields.Add(new[] { m.Groups[1].Value, WebUtility.HtmlDecode(m.Groups[2].Value) });
 			for (int i = 0; i < nameValues.Length; i += 2)
-				fields.Add(Uri.EscapeDataString(nameValues[i]) + "=" + Uri.EscapeDataString(nameValues[i + 1]));
-			string action = WebUtility.HtmlDecode(Regex.Match(Html, "<form [^>]*action=\"([^\"]*)\"").Groups[1].Value);
-			var request = (HttpWebRequest)WebRequest.Create(new Uri(new Uri(Url), action));
-			return Send(request, "application/x-www-form-urlencoded", Encoding.UTF8.GetBytes(string.Join("&", fields)));
+				fields.Add(new[] { nameValues[i], nameValues[i + 1] });
+			return fields;
 		}
+
+		HttpWebRequest Action()
+		{
+			string action = WebUtility.HtmlDecode(Regex.Match(Html, "<form [^>]*action=\"([^\"]*)\"").Groups[1].Value);
+			return (HttpWebRequest)WebRequest.Create(new Uri(new Uri(Url), action));
+		}
+
+		public byte[] Bytes;
+		public WebHeaderCollection Headers;
 
 		protected string Send(HttpWebRequest request, string contentType, byte[] body)
 		{
@@ -90,10 +119,13 @@ namespace Tests
 					stream.Write(body, 0, body.Length);
 			}
 			using (var response = (HttpWebResponse)request.GetResponse())
-			using (var reader = new StreamReader(response.GetResponseStream(), Encoding.UTF8))
+			using (var bytes = new MemoryStream())
 			{
+				response.GetResponseStream().CopyTo(bytes);
 				Url = response.ResponseUri.ToString();
-				return Html = reader.ReadToEnd();
+				Headers = response.Headers;
+				Bytes = bytes.ToArray();
+				return Html = Encoding.UTF8.GetString(Bytes);
 			}
 		}
 	}

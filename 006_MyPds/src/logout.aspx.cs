@@ -11,7 +11,7 @@ namespace MyPds {
 
 		private void Page_Load(object sender, System.EventArgs e) {
 			Session.RemoveAll();
-			Response.Redirect("login.aspx");
+			Response.Redirect("Login.aspx");
 		}
 
 		#region Web Form Designer generated code
