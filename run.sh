@@ -2,7 +2,6 @@
 # Builds, tests and starts the parts. See README.md.
 set -eu
 cd "$(dirname "$0")"
-here=$(pwd)
 
 # Serves a web part: web PROJECT PORT FIRST_PAGE
 web() {
