@@ -80,8 +80,8 @@ namespace SqlServerStandIn
 					{
 						case PreLogin: AnswerPreLogin(); break;
 						case Login7: AnswerLogin(message); break;
-						case SqlBatch: Execute(new Tokens(), message, false); break;
-						case Rpc: Execute(new Tokens(), message, true); break;
+						case SqlBatch: Execute(message, false); break;
+						case Rpc: Execute(message, true); break;
 						case Attention: WriteMessage(new Tokens().Done(0xFD, 0x20, 0, 0).ToArray()); break;
 					}
 				}
@@ -193,8 +193,9 @@ namespace SqlServerStandIn
 		}
 
 		/// <summary>Runs a SQL batch, or each call of an RPC batch, and writes the reply.</summary>
-		void Execute(Tokens tokens, byte[] message, bool rpc)
+		void Execute(byte[] message, bool rpc)
 		{
+			var tokens = new Tokens();
 			var reader = new Reader(message);
 			reader.SkipAllHeaders();
 			if (!rpc)
