@@ -18,6 +18,9 @@ stop() {
 case $cmd in
 start)
 	root=$(cd "$2" && pwd)
+	# fastcgi-mono-server4 drops the charset of the part's responseEncoding: nginx adds it to text/html
+	# alone (and warns that it names text/html, which charset_types always holds, again)
+	charset=$(sed -n 's/.*responseEncoding="\([^"]*\)".*/\1/p' "$root/Web.config")
 	stop
 	mkdir -p "$run"
 	cat > "$run/nginx.conf" <<CONF
@@ -26,6 +29,8 @@ error_log $run/error.log;
 events {}
 http {
 	access_log off;
+	charset ${charset:-off};
+	charset_types text/html;
 	client_max_body_size 20m;
 	client_body_temp_path $run/body;
 	fastcgi_temp_path $run/fastcgi;

@@ -51,6 +51,7 @@ namespace Tests
 			session.Post("txtUserID", "guest", "txtUserPW", "guest", "Button1", "로그인");
 			Assert.EndsWith("/Main.aspx", session.Url);
 			Assert.Contains("손님 님 안녕하세요", session.Html);
+			Assert.Equal("text/html; charset=utf-8", session.Headers["Content-Type"]);
 		}
 
 		[Fact]
