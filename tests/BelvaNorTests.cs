@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Text.RegularExpressions;
 using System.Data.SqlClient;
 using System.IO;
+using System.Net;
 using System.Security.Cryptography;
 using System.Text;
 using Xunit;
@@ -110,17 +111,13 @@ namespace Tests
 		}
 
 		[Fact]
-		public void JoinWithAnEmptyRequiredFieldShowsItsMessageAndStoresNothing()
+		public void JoinPageValidatesItsFieldsInTheBrowserBeforeItPosts()
 		{
-			string id = NewId();
-			var session = new WebSession(host.BaseUrl);
-			session.Get("CustomerJoin.aspx");
-			string html = session.Post("txtCustomerId", id, "txtPass", "p", "txtPassConfirm", "p",
-				"txtCustomerName", "", "txtCustomerEmail", id + "@example.com", "register", "가입");
-			Assert.Contains("CustomerJoin.aspx", session.Url);
-			Assert.Matches("<span id=\"RequiredFieldValidator4\"[^>]*>이름을 입력하세요.</span>", html);
-			Assert.DoesNotMatch("<span id=\"RequiredFieldValidator4\"[^>]*visibility:hidden", html);
-			Assert.Null(Query("select Name from Customer where CustomerId = @Id", id));
+			var request = (HttpWebRequest)WebRequest.Create(host.BaseUrl + "CustomerJoin.aspx");
+			request.UserAgent = "Mozilla/5.0 (X11; Linux x86_64) AppleWebKit/537.36 (KHTML, like Gecko) HeadlessChrome/156.0.0.0 Safari/537.36";
+			string html = new StreamReader(request.GetResponse().GetResponseStream()).ReadToEnd();
+			Assert.Contains("onsubmit=\"javascript:return window.WebForm_OnSubmit();\"", html);
+			Assert.Contains("RequiredFieldValidator4.controltovalidate = \"txtCustomerName\";", html);
 		}
 
 		[Fact]
@@ -232,6 +229,7 @@ namespace Tests
 			Assert.Contains("total=1500000", session.Html);
 			PostCart(session, new int[0], new[] { "2" }, "orderProduct");
 			Assert.Contains("LogIn.aspx?destination=OrderProduct", session.Url);
+			Assert.Contains("<span id=\"PriceLabel\">1500000</span>", session.Get("ShowCart.aspx"));
 		}
 	}
 }

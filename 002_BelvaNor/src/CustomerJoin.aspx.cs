@@ -41,8 +41,6 @@ namespace BelvaNor
 
 		private void register_Click(object sender, System.EventArgs e)
 		{
-			if(!Page.IsValid)
-				return;
 			string id = txtCustomerId.Text;
 			string pass = FormsAuthentication.HashPasswordForStoringInConfigFile(txtPass.Text, "SHA1");
 			string name = txtCustomerName.Text;

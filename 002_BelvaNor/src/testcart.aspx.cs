@@ -60,7 +60,10 @@ namespace BelvaNor
 						Label1.Text="delete----------------------------kkkkkkkkkkkkkkk";
 					}
 					else
+					{
 						rows[n]["Quantity"] = int.Parse(((TextBox)item.FindControl("QuantityTextBox")).Text);
+						rows[n]["ProductPriceTotal"] = (int)rows[n]["Quantity"] * (int)rows[n]["ProductPrice"];
+					}
 					n++;
 					Label1.Text = int.Parse(((TextBox)item.FindControl("QuantityTextBox")).Text)+"         kkkkkkkkkkkkkkk";
 				}
