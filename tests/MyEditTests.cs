@@ -62,7 +62,7 @@ namespace Tests
 			form.createNewDocument();
 			Assert.Equal("kept", box.Text);
 			Answer(DialogResult.Yes);
-			form.createNewDocument();
+			typeof(Form).GetMethod("ProcessCmdKey", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(form, new object[] { new Message(), Keys.Control | Keys.N });
 			Assert.Equal("kept", File.ReadAllText(path));
 			Assert.Equal("", box.Text);
 			Assert.Equal("제목없음", form.Text);
@@ -96,21 +96,23 @@ namespace Tests
 		}
 
 		[Fact]
-		public void PrintDrawsTheOpenedFilesLinesPageAfterPage()
+		public void PrintDrawsTheBoxLinesPageAfterPageEachTime()
 		{
 			var lines = new string[150];
 			for (int i = 0; i < lines.Length; i++)
 				lines[i] = "line " + i;
-			File.WriteAllLines(path, lines);
-			var reader = new StreamReader(path);
-			typeof(MainForm).GetField("printStream", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(form, reader);
+			box.Text = string.Join("\n", lines);
 			var preview = new PreviewPrintController();
 			((PrintDocument)Field("pd")).PrintController = preview;
 			Timer answering = Answer(DialogResult.OK, false);
-			form.printDocument();
+			var pages = new int[2];
+			for (int i = 0; i < 2; i++)
+			{
+				form.printDocument();
+				pages[i] = preview.GetPreviewPageInfo().Length;
+			}
 			answering.Stop();
-			Assert.True(preview.GetPreviewPageInfo().Length >= 2);
-			Assert.Null(reader.ReadLine());
+			Assert.Equal(new[] { 3, 3 }, pages);
 		}
 	}
 }

@@ -324,7 +324,6 @@ namespace MyEdit
 														this.mnuprintDocument,
 														this.menuItem10,
 														this.mnuexitApplication});
-			this.mnucreateNewDocument.Shortcut = ((System.Windows.Forms.Shortcut)(System.Windows.Forms.Shortcut.CtrlN));
 			this.mnucreateNewDocument.Text = "파일(&F)";
 
 			//mainmenu->fileA
@@ -426,10 +425,6 @@ namespace MyEdit
 					this.Text = tempfilename;
 					isModified = false;
 					sr.Close();
-					// Printing reads its lines from this reader, which opens the file on disk
-					// rather than the box text. Each PrintPage call continues from where the
-					// reader stopped.
-					printStream = new StreamReader(tempfilename); // print할 파일 
 				}
 				catch(Exception exc)
 				{
@@ -513,6 +508,9 @@ namespace MyEdit
 			{
 				try
 				{
+					// Each print reads the box text from its start; each PrintPage call continues
+					// from where the reader stopped.
+					printStream = new StreamReader(new MemoryStream(System.Text.Encoding.UTF8.GetBytes(richtextbox.Text)));
 					pd.Print();
 				}
 				catch(Exception exc)
