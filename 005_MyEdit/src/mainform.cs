@@ -63,7 +63,7 @@ namespace MyEdit
 		private System.Windows.Forms.MenuItem mnuPaste;
 		private System.Windows.Forms.MenuItem mnuRedo;
 		private System.Windows.Forms.PageSetupDialog pageSetupDialog1;
-		private System.IO.StreamReader printStream;
+		private System.IO.TextReader printStream;
 
 		public MainForm()
 		{
@@ -510,7 +510,7 @@ namespace MyEdit
 				{
 					// Each print reads the box text from its start; each PrintPage call continues
 					// from where the reader stopped.
-					printStream = new StreamReader(new MemoryStream(System.Text.Encoding.UTF8.GetBytes(richtextbox.Text)));
+					printStream = new StringReader(richtextbox.Text);
 					pd.Print();
 				}
 				catch(Exception exc)
