@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Text.RegularExpressions;
 using System.Data.SqlClient;
 using System.IO;
-using System.Net;
 using System.Security.Cryptography;
 using System.Text;
 using Xunit;
@@ -113,9 +112,8 @@ namespace Tests
 		[Fact]
 		public void JoinPageValidatesItsFieldsInTheBrowserBeforeItPosts()
 		{
-			var request = (HttpWebRequest)WebRequest.Create(host.BaseUrl + "CustomerJoin.aspx");
-			request.UserAgent = "Mozilla/5.0 (X11; Linux x86_64) AppleWebKit/537.36 (KHTML, like Gecko) HeadlessChrome/156.0.0.0 Safari/537.36";
-			string html = new StreamReader(request.GetResponse().GetResponseStream()).ReadToEnd();
+			var browser = new WebSession(host.BaseUrl) { UserAgent = "Mozilla/5.0 (X11; Linux x86_64) AppleWebKit/537.36 (KHTML, like Gecko) HeadlessChrome/156.0.0.0 Safari/537.36" };
+			string html = browser.Get("CustomerJoin.aspx");
 			Assert.Contains("onsubmit=\"javascript:return window.WebForm_OnSubmit();\"", html);
 			Assert.Contains("RequiredFieldValidator4.controltovalidate = \"txtCustomerName\";", html);
 		}

@@ -54,6 +54,7 @@ namespace Tests
 		readonly string baseUrl;
 		public string Url;
 		public string Html;
+		public string UserAgent;
 
 		public WebSession(string baseUrl)
 		{
@@ -111,6 +112,7 @@ namespace Tests
 		protected string Send(HttpWebRequest request, string contentType, byte[] body)
 		{
 			request.CookieContainer = cookies;
+			request.UserAgent = UserAgent;
 			if (body != null)
 			{
 				request.Method = "POST";
