@@ -190,6 +190,8 @@ namespace Tests
 			Assert.Contains("<td>2250000</td>", session.Html);
 			Assert.Contains("<span id=\"QuantityLabel\">4</span>", session.Html);
 			Assert.Contains("<span id=\"PriceLabel\">2400000</span>", session.Html);
+			PostCart(session, new int[0], new[] { "", "x" }, "updateCart");
+			Assert.Contains("<span id=\"PriceLabel\">2400000</span>", session.Html);
 			PostCart(session, new[] { 0, 1 }, new[] { "3", "1" }, "updateCart");
 			Assert.Contains("쇼핑카트가 비어 있습니다.", session.Html);
 		}
@@ -215,6 +217,21 @@ namespace Tests
 		}
 
 		[Fact]
+		public void OrdersPaidAtOnceAreAllStored()
+		{
+			var sessions = new WebSession[8];
+			for (int i = 0; i < sessions.Length; i++)
+			{
+				sessions[i] = Join(NewId(), "p", "동시");
+				sessions[i].Get("AddCart.aspx?productId=2");
+				sessions[i].Get("OrderProduct.aspx");
+			}
+			System.Threading.Tasks.Parallel.ForEach(sessions, session => session.Post("PayButton", "결제"));
+			foreach (WebSession session in sessions)
+				Assert.EndsWith("/Result.aspx", session.Url);
+		}
+
+		[Fact]
 		public void TestCartShowsTotalsUpdatesAndGoesOnToOrder()
 		{
 			var session = new WebSession(host.BaseUrl);
@@ -224,6 +241,8 @@ namespace Tests
 			Assert.Contains("total=1950000", html);
 			PostCart(session, new[] { 0 }, new[] { "1", "2" }, "updateCart");
 			Assert.DoesNotContain("노트북", session.Html);
+			Assert.Contains("total=1500000", session.Html);
+			PostCart(session, new int[0], new[] { "" }, "updateCart");
 			Assert.Contains("total=1500000", session.Html);
 			PostCart(session, new int[0], new[] { "2" }, "orderProduct");
 			Assert.Contains("LogIn.aspx?destination=OrderProduct", session.Url);

@@ -60,8 +60,14 @@ namespace BelvaNor
 			int result;
 			SqlCommand cmd = new SqlCommand(sql, conn);
 			cmd.Parameters.AddRange(parameters);
-			result =  cmd.ExecuteNonQuery();
-			Close();			
+			try
+			{
+				result =  cmd.ExecuteNonQuery();
+			}
+			finally
+			{
+				Close();			
+			}
 			return result;
 		}
 

@@ -92,8 +92,13 @@ namespace BelvaNor
 			{
 				OrderManager orderManager = new OrderManager();
 				bool result = orderManager.order((Cart)Session[KEY_CART], (string)Session["CustomerId"]);
-				((Cart)Session[KEY_CART]).CartTable.Rows.Clear();				
-				Response.Redirect("Result.aspx");
+				if(result)
+				{
+					((Cart)Session[KEY_CART]).CartTable.Rows.Clear();				
+					Response.Redirect("Result.aspx");
+				}
+				else
+					Response.Redirect("ErrorPage.aspx");
 			}
 		}				
 	}

@@ -26,7 +26,7 @@ namespace BelvaNor
 			DataSet ds=null;
 
 			// 제품명으로 검색할 경우         
-			if(searchCondition.Equals("1"))
+			if("1".Equals(searchCondition))
 			{
 				sbQuery.Append("WHERE (A.ProductName LIKE '%' + ");
 				sbQuery.Append("@Search");
@@ -36,7 +36,7 @@ namespace BelvaNor
 				});
 			}
 			// 밴더명으로 검색할 경우
-			else if(searchCondition.Equals("2")) 
+			else if("2".Equals(searchCondition)) 
 			{
 				sbQuery.Append("WHERE (C.VendorName LIKE '%' + ");
 				sbQuery.Append("@Search");

@@ -16,9 +16,12 @@ namespace BelvaNor
 			SearchManager searchManager = new SearchManager();
 
 			DataSet ds = searchManager.Search(Request["searchCondition"], Request["txtSearch"]);		
-			searchResultList.DataSource = ds.Tables[0].DefaultView;
+			if(ds != null)
+			{
+				searchResultList.DataSource = ds.Tables[0].DefaultView;
 
-			searchResultList.DataBind();								
+				searchResultList.DataBind();								
+			}
 		}
 		public string getTargetUrl(object productId)
 		{

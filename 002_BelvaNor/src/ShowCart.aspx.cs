@@ -97,8 +97,7 @@ namespace BelvaNor
 					}                
 					else
 					{
-						quantity = int.Parse(((TextBox)item.FindControl("QuantityTextBox")).Text);
-						if(quantity >= 0)
+						if(int.TryParse(((TextBox)item.FindControl("QuantityTextBox")).Text, out quantity) && quantity >= 0)
 						{
 							dataRows[i]["Quantity"] = quantity;
 							dataRows[i]["ProductPriceTotal"] = quantity * (int) dataRows[i]["ProductPrice"];                    					

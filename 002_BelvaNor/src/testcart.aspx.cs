@@ -49,6 +49,7 @@ namespace BelvaNor
 			{
 				DataRowCollection rows =  cart.CartTable.Rows;
 				int n = 0;
+				int quantity;
 				foreach (DataGridItem item in cartDataSet.Items)
 				{
 					if(((CheckBox)item.FindControl("itemDelete")).Checked==true)
@@ -59,13 +60,13 @@ namespace BelvaNor
 						rows[n].Delete();
 						Label1.Text="delete----------------------------kkkkkkkkkkkkkkk";
 					}
-					else
+					else if(int.TryParse(((TextBox)item.FindControl("QuantityTextBox")).Text, out quantity))
 					{
-						rows[n]["Quantity"] = int.Parse(((TextBox)item.FindControl("QuantityTextBox")).Text);
+						rows[n]["Quantity"] = quantity;
 						rows[n]["ProductPriceTotal"] = (int)rows[n]["Quantity"] * (int)rows[n]["ProductPrice"];
 					}
 					n++;
-					Label1.Text = int.Parse(((TextBox)item.FindControl("QuantityTextBox")).Text)+"         kkkkkkkkkkkkkkk";
+					Label1.Text = ((TextBox)item.FindControl("QuantityTextBox")).Text+"         kkkkkkkkkkkkkkk";
 				}
 				cart.CartTable.AcceptChanges();
 				// Rebinding after edits shows the deleted rows gone and the new quantities.
