@@ -80,7 +80,7 @@ namespace Tests
 			string id = Regex.Match(session.Html, "download.aspx\\?fileID=(\\d+)").Groups[1].Value;
 			session.Get("download.aspx?fileID=" + id);
 			Assert.Equal("application/octet-stream", session.Headers["Content-Type"]);
-			Assert.Contains("filename =data.bin", session.Headers["Content-Disposition"]);
+			Assert.Equal("attachment;filename=\"data.bin\"", session.Headers["Content-Disposition"]);
 			Assert.Equal(file, session.Bytes);
 		}
 

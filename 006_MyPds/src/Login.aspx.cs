@@ -73,6 +73,10 @@ namespace MyPds {
 				{
 				serverMessage.Text +="예외 발생" + err.ToString();
 			}
+			finally
+			{
+				mydb.Close();
+			}
 		}
 
 	

@@ -7,6 +7,7 @@ namespace MyPds {
 	using System.Web.UI.HtmlControls;
 	using System.Data.SqlClient;
 	using System.IO;
+	using System.Configuration;
 
 	/// <summary>
 	///		WebForm1에 대한 요약 설명입니다.
@@ -52,7 +53,7 @@ namespace MyPds {
 			{
 
 			string strConn;
-			strConn ="server=localhost;uid=sa;pwd=<password>;database=pds";
+			strConn = ConfigurationSettings.AppSettings["ConnectionString"];
 
 			SqlConnection mydb = new SqlConnection(strConn);
 			mydb.Open();
@@ -69,6 +70,7 @@ namespace MyPds {
 			SqlDataAdapter myDA = new SqlDataAdapter(mycmd);
 			DataSet myDS = new DataSet();
 			myDA.Fill(myDS);
+			mydb.Close();
 			if(myDS.Tables[0].Rows.Count != 0)
 			{
 				DataGrid1.DataSource = myDS.Tables[0].DefaultView;
@@ -102,41 +104,43 @@ namespace MyPds {
 
 				fileUpload.PostedFile.InputStream.Read(arrData,0,Convert.ToInt32(iLen));
 				string strConn;
-				strConn ="server=localhost;uid=sa;pwd=<password>;database=pds";
+				strConn = ConfigurationSettings.AppSettings["ConnectionString"];
 
-				SqlConnection mydb = new SqlConnection(strConn);
-				mydb.Open();
+				using(SqlConnection mydb = new SqlConnection(strConn))
+				{
+					mydb.Open();
 
-				SqlCommand mycmd = new SqlCommand("sp_uploadfile",mydb);
+					SqlCommand mycmd = new SqlCommand("sp_uploadfile",mydb);
 			
-				mycmd.CommandType = CommandType.StoredProcedure;
+					mycmd.CommandType = CommandType.StoredProcedure;
 			
-				SqlParameter paramName= new SqlParameter("@file_name",SqlDbType.VarChar,255);
-				paramName.Value = myfile.Name;
-				mycmd.Parameters.Add(paramName);
+					SqlParameter paramName= new SqlParameter("@file_name",SqlDbType.VarChar,255);
+					paramName.Value = myfile.Name;
+					mycmd.Parameters.Add(paramName);
 
 
-				SqlParameter paramDesc= new SqlParameter("@file_desc",SqlDbType.VarChar,255);
-				paramDesc.Value = txtFileDesc.Text;
-				mycmd.Parameters.Add(paramDesc);
+					SqlParameter paramDesc= new SqlParameter("@file_desc",SqlDbType.VarChar,255);
+					paramDesc.Value = txtFileDesc.Text;
+					mycmd.Parameters.Add(paramDesc);
 
-				SqlParameter paramOwner = new SqlParameter("@file_owner",SqlDbType.Int,0);
-				paramOwner.Value = Int32.Parse(Session["userid"].ToString());
-				mycmd.Parameters.Add(paramOwner);
+					SqlParameter paramOwner = new SqlParameter("@file_owner",SqlDbType.Int,0);
+					paramOwner.Value = Int32.Parse(Session["userid"].ToString());
+					mycmd.Parameters.Add(paramOwner);
 
-				SqlParameter paramMIME= new SqlParameter("@file_mime",SqlDbType.VarChar,50);
-				paramMIME.Value = fileUpload.PostedFile.ContentType;
-				mycmd.Parameters.Add(paramMIME);
+					SqlParameter paramMIME= new SqlParameter("@file_mime",SqlDbType.VarChar,50);
+					paramMIME.Value = fileUpload.PostedFile.ContentType;
+					mycmd.Parameters.Add(paramMIME);
 
-				SqlParameter paramData = new SqlParameter("@file_stream",SqlDbType.Image,0);
-				paramData.Value = arrData;
-				mycmd.Parameters.Add(paramData);
+					SqlParameter paramData = new SqlParameter("@file_stream",SqlDbType.Image,0);
+					paramData.Value = arrData;
+					mycmd.Parameters.Add(paramData);
 
-				SqlParameter paramSize = new SqlParameter("@file_size",SqlDbType.Int,0);
-				paramSize.Value = iLen;
-				mycmd.Parameters.Add(paramSize);
+					SqlParameter paramSize = new SqlParameter("@file_size",SqlDbType.Int,0);
+					paramSize.Value = iLen;
+					mycmd.Parameters.Add(paramSize);
 				
-				mycmd.ExecuteNonQuery();
+					mycmd.ExecuteNonQuery();
+				}
 				Response.Redirect("Main.aspx");
 			}
 			catch(Exception ex)

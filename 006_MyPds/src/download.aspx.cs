@@ -5,6 +5,7 @@ namespace MyPds {
 	using System.Web.UI.WebControls;
 	using System.Web.UI.HtmlControls;
 	using System.Data.SqlClient;
+	using System.Configuration;
 	/// <summary>
 	///		download에 대한 요약 설명입니다.
 	/// </summary>
@@ -13,18 +14,28 @@ namespace MyPds {
 		private void Page_Load(object sender, System.EventArgs e) {
 			int	selectedFileID;
 			selectedFileID = Int32.Parse(Request.QueryString["fileID"]);
-			SqlConnection mydb = new SqlConnection("server=localhost;uid=sa;pwd=<password>;database=pds");
+			SqlConnection mydb = new SqlConnection(ConfigurationSettings.AppSettings["ConnectionString"]);
 			SqlCommand mycmd = new SqlCommand("sp_get_file",mydb);
 			mycmd.CommandType = CommandType.StoredProcedure;	
 			mycmd.Parameters.Add("@selected_file",selectedFileID);
 			mydb.Open();
-			SqlDataReader myreader = mycmd.ExecuteReader();
-			myreader.Read();
-			Response.AddHeader("Content-Disposition","attachement;filename ="+myreader["file_name"]);
-			Response.ContentType = myreader["file_mime"].ToString();
-			byte[] arrData = (byte[])myreader["file_stream"];
-			Response.OutputStream.Write(arrData,0,Convert.ToInt32(myreader["file_size"]));
-			mydb.Close();
+			try
+			{
+				SqlDataReader myreader = mycmd.ExecuteReader();
+				if(myreader.Read())
+				{
+					Response.AddHeader("Content-Disposition","attachment;filename=\""+myreader["file_name"]+"\"");
+					Response.ContentType = myreader["file_mime"].ToString();
+					byte[] arrData = (byte[])myreader["file_stream"];
+					Response.OutputStream.Write(arrData,0,Convert.ToInt32(myreader["file_size"]));
+				}
+				else
+					Response.StatusCode = 404;
+			}
+			finally
+			{
+				mydb.Close();
+			}
 			Response.End();
 		}
 

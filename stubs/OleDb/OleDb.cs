@@ -21,6 +21,11 @@ namespace System.Data.OleDb
 			Connection = new SqlConnection(builder.ConnectionString);
 			Connection.Open();
 		}
+
+		public void Close()
+		{
+			Connection.Close();
+		}
 	}
 
 	public class OleDbParameter
