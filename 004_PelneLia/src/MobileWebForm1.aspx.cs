@@ -9,6 +9,7 @@ using System.Web.UI.HtmlControls;
 using System.Web.UI.WebControls;
 using System.Web.UI.WebControls.WebParts;
 using System.Data.SqlClient;
+using System.Configuration;
 
 namespace PelneLia
 {
@@ -30,10 +31,10 @@ namespace PelneLia
 		#region Web Form Designer generated code
 		private void Page_Load(object sender, System.EventArgs e)
 		{
+			SqlConnection mySqlConnection = new SqlConnection();
 			try
 			{
-				SqlConnection mySqlConnection = new SqlConnection();
-				mySqlConnection.ConnectionString = "server=localhost;user id=sa;password=YOUR_PASSWORD;database=northwind;";
+				mySqlConnection.ConnectionString = ConfigurationSettings.AppSettings["ConnectionString"];
 				mySqlConnection.Open();
 				SqlCommand mySqlCommand = new SqlCommand("select supplierid, companyname from suppliers", mySqlConnection);
 				SqlDataReader mySqlDataReader;
@@ -59,6 +60,10 @@ namespace PelneLia
 			catch(Exception w)
 			{
 				serverMessage.Text = w.Message;
+			}
+			finally
+			{
+				mySqlConnection.Close();
 			}
 
 		}
@@ -92,10 +97,10 @@ namespace PelneLia
 			lblSupplierID.Text = "supplier" + supplierID;
 			lblCompanyname.Text = "name" + Companyname;
 
+			SqlConnection mySqlConnection = new SqlConnection();
 			try
 			{
-				SqlConnection mySqlConnection = new SqlConnection();
-				mySqlConnection.ConnectionString = "server=localhost;user id=sa;password=YOUR_PASSWORD;database=northwind;";
+				mySqlConnection.ConnectionString = ConfigurationSettings.AppSettings["ConnectionString"];
 				mySqlConnection.Open();
 				SqlCommand mySqlCommand;
 				SqlDataReader mySqlDataReader;
@@ -140,6 +145,10 @@ namespace PelneLia
 			{
 				serverMessage.Text = w.Message;
 			}     
+			finally
+			{
+				mySqlConnection.Close();
+			}
 		}
     
 
