@@ -442,8 +442,6 @@ namespace MyEdit
 				this.saveAsDocument(true);
 			else // 아니면 그냥 저장 	
 				this.saveAsDocument(false);
-			// Cleared on both paths, whether or not a file was written.
-			isModified = false;
 		}
 
 		// 다른 이름으로 문서 저장	
@@ -484,6 +482,8 @@ namespace MyEdit
 					sw.Close();
 					// The title becomes the saved path, so later plain saves write to this file.
 					this.Text=tempfilename;
+					// Cleared only once a file is written.
+					isModified = false;
 				}
 				catch(Exception exc)
 				{
@@ -558,6 +558,8 @@ namespace MyEdit
 			{
 				MessageBox.Show("에러는 ..." + exc.ToString());
 			}
+			printBrush.Dispose();
+			printFont.Dispose();
 			
 			// A non-null line means the loop stopped because the page was full, not at end of
 			// stream. HasMorePages then asks for another PrintPage call, which goes on reading
@@ -579,6 +581,9 @@ namespace MyEdit
 				{
 					case DialogResult.Yes:
 						saveDocument();
+						// Nothing was saved (Save As cancelled or the write failed): the text stays.
+						if(isModified)
+							break;
 						richtextbox.Text = "";
 						this.Text = "제목없음";
 						isModified = false;
