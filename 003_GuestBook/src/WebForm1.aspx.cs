@@ -14,15 +14,28 @@ namespace GuestBook
 			BindData();
 		}
 
+		// One request at a time reads or rewrites guestbook.xml, so no entry is lost and no
+		// reader meets a half-written file.
+		private static readonly object guestbookLock = new object();
+
 		private void BindData()
 		{
-			XmlTextReader rdrXML = new XmlTextReader(Server.MapPath("guestbook.xml"));
-			rdrXML.XmlResolver = null;
-			DataSet dstMessages = new DataSet();
-			dstMessages.ReadXml(rdrXML);
-			rdrXML.Close();
-			DataList1.DataSource = dstMessages.Tables[0];
-			DataList1.DataBind ();	
+			lock(guestbookLock)
+			{
+				XmlTextReader rdrXML = new XmlTextReader(Server.MapPath("guestbook.xml"));
+				rdrXML.XmlResolver = null;
+				DataSet dstMessages = new DataSet();
+				try
+				{
+					dstMessages.ReadXml(rdrXML);
+				}
+				finally
+				{
+					rdrXML.Close();
+				}
+				DataList1.DataSource = dstMessages.Tables[0];
+				DataList1.DataBind ();	
+			}
 		}
 
 		override protected void OnInit(EventArgs e)
@@ -44,23 +57,26 @@ namespace GuestBook
 
 		private void saveIt_Click(object sender, System.EventArgs e)
 		{
-			XmlDocument xmldoc = new XmlDocument ();
-			xmldoc.XmlResolver = null;
-			xmldoc.Load (Server.MapPath ("guestbook.xml"));
-			// Newest entries go first: the new element is inserted before the current first child,
-			// or appended when the root is empty and this is null.
-			XmlNode node =  xmldoc.DocumentElement.FirstChild;
-			XmlElement newEntry = xmldoc.CreateElement("entry");
+			lock(guestbookLock)
+			{
+				XmlDocument xmldoc = new XmlDocument ();
+				xmldoc.XmlResolver = null;
+				xmldoc.Load (Server.MapPath ("guestbook.xml"));
+				// Newest entries go first: the new element is inserted before the current first child,
+				// or appended when the root is empty and this is null.
+				XmlNode node =  xmldoc.DocumentElement.FirstChild;
+				XmlElement newEntry = xmldoc.CreateElement("entry");
 
-			newEntry.SetAttribute("name", Server.HtmlEncode (txtName.Text));
-			newEntry.SetAttribute("email", Server.HtmlEncode (txtMail.Text));
-			newEntry.SetAttribute("website", Server.HtmlEncode (txtHomepage.Text));
-			// Uses the server culture's date format.
-			newEntry.SetAttribute("date", System.DateTime.Now.ToString());
-			newEntry.InnerText = Server.HtmlEncode (txtContent.Text);
+				newEntry.SetAttribute("name", Server.HtmlEncode (txtName.Text));
+				newEntry.SetAttribute("email", Server.HtmlEncode (txtMail.Text));
+				newEntry.SetAttribute("website", Server.HtmlEncode (txtHomepage.Text));
+				// Uses the server culture's date format.
+				newEntry.SetAttribute("date", System.DateTime.Now.ToString());
+				newEntry.InnerText = Server.HtmlEncode (txtContent.Text);
 
-			xmldoc.DocumentElement.InsertBefore(newEntry, node);
-			xmldoc.Save(Server.MapPath ("guestbook.xml"));				
+				xmldoc.DocumentElement.InsertBefore(newEntry, node);
+				xmldoc.Save(Server.MapPath ("guestbook.xml"));				
+			}
 			
 			// Click runs after Page_Load, so the list is rebound to include the new entry.
 			BindData();
