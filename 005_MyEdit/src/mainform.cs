@@ -19,10 +19,10 @@ namespace MyEdit
 		private System.Windows.Forms.MenuItem menuItem3;
 		private System.Windows.Forms.MenuItem menuItem4;
 		
-		private System.Windows.Forms.MenuItem mnucreateNewDocument;
+		private System.Windows.Forms.MenuItem mnuFile;
 		private System.Windows.Forms.MenuItem mnumakeNewDocument;
 		private System.Windows.Forms.MenuItem mnusaveDocument;
-		private System.Windows.Forms.MenuItem mnurenameDocument;
+		private System.Windows.Forms.MenuItem mnusaveAsDocument;
 		private System.Windows.Forms.MenuItem menuItem7;
 		private System.Windows.Forms.MenuItem mnusetupPage;
 		private System.Windows.Forms.MenuItem mnuprintDocument;
@@ -55,7 +55,7 @@ namespace MyEdit
 		private System.Windows.Forms.ContextMenu contextmenu;
 		private System.Windows.Forms.MenuItem menuItem5;
 		private System.Windows.Forms.MenuItem menuItem13;
-		private System.Windows.Forms.MenuItem mnuCancel;
+		private System.Windows.Forms.MenuItem mnuUndo;
 		private System.Windows.Forms.MenuItem mnuCut;
 		private System.Windows.Forms.MenuItem mnuCopy;
 		private System.Windows.Forms.MenuItem mnuDelete;
@@ -115,12 +115,12 @@ namespace MyEdit
 			this.mnuprintDocument = new System.Windows.Forms.MenuItem();
 			this.mnumakeNewDocument = new System.Windows.Forms.MenuItem();
 			this.contextmenu = new System.Windows.Forms.ContextMenu();
-			this.mnuCancel = new System.Windows.Forms.MenuItem();
+			this.mnuUndo = new System.Windows.Forms.MenuItem();
 			this.mnuCut = new System.Windows.Forms.MenuItem();
 			this.mnuCopy = new System.Windows.Forms.MenuItem();
 			this.mnuPaste = new System.Windows.Forms.MenuItem();
-			this.mnucreateNewDocument = new System.Windows.Forms.MenuItem();
-			this.mnurenameDocument = new System.Windows.Forms.MenuItem();
+			this.mnuFile = new System.Windows.Forms.MenuItem();
+			this.mnusaveAsDocument = new System.Windows.Forms.MenuItem();
 			this.mnusetupPage = new System.Windows.Forms.MenuItem();
 			this.menuItem10 = new System.Windows.Forms.MenuItem();
 			this.mnuexitApplication = new System.Windows.Forms.MenuItem();
@@ -149,7 +149,7 @@ namespace MyEdit
 			// main menu
 			this.mainMenu1.MenuItems.AddRange(
 				new System.Windows.Forms.MenuItem[] {											
-														this.mnucreateNewDocument,
+														this.mnuFile,
 														this.menuItem3,
 														this.menuItem4});
 			
@@ -223,7 +223,7 @@ namespace MyEdit
 			this.contextmenu.MenuItems.AddRange(
 				new System.Windows.Forms.MenuItem[] {
 														this.mnuRedo,
-														this.mnuCancel,
+														this.mnuUndo,
 														this.menuItem5,
 														this.mnuCut,
 														this.mnuCopy,
@@ -234,7 +234,7 @@ namespace MyEdit
 
 			//mainmenu->파일
 			this.mnusaveDocument.Index = 2;
-			this.mnusaveDocument.Shortcut = ((System.Windows.Forms.Shortcut)(System.Windows.Forms.Shortcut.CtrlS));
+			this.mnusaveDocument.Shortcut = System.Windows.Forms.Shortcut.CtrlS;
 			this.mnusaveDocument.Text = "저장(&S)";
 			this.mnusaveDocument.Click += new System.EventHandler(this.mnusaveDocument_Click);
 											 
@@ -256,7 +256,7 @@ namespace MyEdit
 			
 			//mainmenu->파일
 			this.mnuopenDocument.Index = 1;
-			this.mnuopenDocument.Shortcut = ((System.Windows.Forms.Shortcut)(System.Windows.Forms.Shortcut.CtrlO));
+			this.mnuopenDocument.Shortcut = System.Windows.Forms.Shortcut.CtrlO;
 			this.mnuopenDocument.Text = "열기(&O)";
 			this.mnuopenDocument.Click += new System.EventHandler(this.mnuopenDocument_Click);
 
@@ -277,13 +277,13 @@ namespace MyEdit
 				
 			//mainmenu->파일
 			this.mnuprintDocument.Index = 6;
-			this.mnuprintDocument.Shortcut = ((System.Windows.Forms.Shortcut)(System.Windows.Forms.Shortcut.CtrlP));
+			this.mnuprintDocument.Shortcut = System.Windows.Forms.Shortcut.CtrlP;
 			this.mnuprintDocument.Text = "인쇄(&P) ";
 			this.mnuprintDocument.Click += new System.EventHandler(this.mnuprintDocument_Click);
 
 			//mainmenu->파일
 			this.mnumakeNewDocument.Index = 0;
-			this.mnumakeNewDocument.Shortcut = ((System.Windows.Forms.Shortcut)(System.Windows.Forms.Shortcut.CtrlN));
+			this.mnumakeNewDocument.Shortcut = System.Windows.Forms.Shortcut.CtrlN;
 			this.mnumakeNewDocument.Text = "새로 만들기(&N) ";
 			this.mnumakeNewDocument.Click += new System.EventHandler(this.mnumakeNewDocument_Click);
 			
@@ -292,9 +292,9 @@ namespace MyEdit
 			this.menuItem13.Text = "-";
 
 			// contextmenu->실행취소
-			this.mnuCancel.Index = 1;
-			this.mnuCancel.Text = "실행취소(&U)";
-			this.mnuCancel.Click += new System.EventHandler(this.mnuCancel_Click);
+			this.mnuUndo.Index = 1;
+			this.mnuUndo.Text = "실행취소(&U)";
+			this.mnuUndo.Click += new System.EventHandler(this.mnuUndo_Click);
 			
 			//contextmenu->잘라내기
 			this.mnuCut.Index = 3;
@@ -312,24 +312,24 @@ namespace MyEdit
 			this.mnuPaste.Click += new System.EventHandler(this.mnuPaste_Click);
 			
 			//mainmenu 서브메뉴1
-			this.mnucreateNewDocument.Index = 0;
-			this.mnucreateNewDocument.MenuItems.AddRange(
+			this.mnuFile.Index = 0;
+			this.mnuFile.MenuItems.AddRange(
 				new System.Windows.Forms.MenuItem[] {
 														this.mnumakeNewDocument,
 														this.mnuopenDocument,
 														this.mnusaveDocument,
-														this.mnurenameDocument,
+														this.mnusaveAsDocument,
 														this.menuItem7,
 														this.mnusetupPage,
 														this.mnuprintDocument,
 														this.menuItem10,
 														this.mnuexitApplication});
-			this.mnucreateNewDocument.Text = "파일(&F)";
+			this.mnuFile.Text = "파일(&F)";
 
 			//mainmenu->fileA
-			this.mnurenameDocument.Index = 3;
-			this.mnurenameDocument.Text = "다른 이름으로 저장(&A)";
-			this.mnurenameDocument.Click += new System.EventHandler(this.mnurenameDocument_Click);
+			this.mnusaveAsDocument.Index = 3;
+			this.mnusaveAsDocument.Text = "다른 이름으로 저장(&A)";
+			this.mnusaveAsDocument.Click += new System.EventHandler(this.mnusaveAsDocument_Click);
 
 			// mainmenu->fileU (page setup)
 			this.mnusetupPage.Index = 5;
@@ -606,7 +606,7 @@ namespace MyEdit
 
 		}
 
-		private void mnuCancel_Click(object sender, System.EventArgs e) 
+		private void mnuUndo_Click(object sender, System.EventArgs e) 
 		{
 			if(richtextbox.CanUndo == true) 
 				richtextbox.Undo();
@@ -658,7 +658,7 @@ namespace MyEdit
 		}
 
 		// 다른이름으로 저장
-		private void mnurenameDocument_Click(object sender, System.EventArgs e)
+		private void mnusaveAsDocument_Click(object sender, System.EventArgs e)
 		{
 			saveAsDocument(true);
 		}
