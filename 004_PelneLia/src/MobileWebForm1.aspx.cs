@@ -163,10 +163,10 @@ namespace PelneLia
 	{
 		private string pelneliaid;
 		private string pelnelianame;
-		public PelneLia(string newVal1, string newVal2)
+		public PelneLia(string id, string name)
 		{
-			pelneliaid = newVal1;
-			pelnelianame = newVal2;
+			pelneliaid = id;
+			pelnelianame = name;
 		}
 		public string companyid
 		{
