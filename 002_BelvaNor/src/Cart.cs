@@ -32,7 +32,7 @@ namespace BelvaNor
 				DataRow dr = dt.NewRow();
 				dr["ProductId"] = productId;
 				dr["Quantity"] = 1;
-				dr["ProductName"] = productName;;
+				dr["ProductName"] = productName;
 				dr["ProductPrice"] = price;
 				dr["ProductPriceTotal"] = price;			
 				dt.Rows.Add(dr);

@@ -83,8 +83,7 @@ namespace BelvaNor
 		{
 			Open();
 			SqlCommand cmd = new SqlCommand(sql, conn);			
-			SqlDataReader dr = cmd.ExecuteReader(CommandBehavior.CloseConnection);
-			return dr;
+			return cmd.ExecuteReader(CommandBehavior.CloseConnection);
 		}
 
 		/// <summary>
@@ -98,8 +97,7 @@ namespace BelvaNor
 			Open();
 			SqlCommand cmd = new SqlCommand(sql, conn);			
 			cmd.Parameters.AddRange(parameters);
-			SqlDataReader dr = cmd.ExecuteReader(CommandBehavior.CloseConnection);
-			return dr;
+			return cmd.ExecuteReader(CommandBehavior.CloseConnection);
 		}
 
 		/// <summary>

@@ -88,7 +88,7 @@ namespace BelvaNor
 
 		private void PayButton_Click(object sender, System.EventArgs e)
 		{			
-			if((Cart)Session[KEY_CART]!=null && Session["CustomerId"]!=null)
+			if(Session[KEY_CART]!=null && Session["CustomerId"]!=null)
 			{
 				OrderManager orderManager = new OrderManager();
 				bool result = orderManager.order((Cart)Session[KEY_CART], (string)Session["CustomerId"]);

@@ -63,7 +63,7 @@ namespace BelvaNor
 					else if(int.TryParse(((TextBox)item.FindControl("QuantityTextBox")).Text, out quantity))
 					{
 						rows[n]["Quantity"] = quantity;
-						rows[n]["ProductPriceTotal"] = (int)rows[n]["Quantity"] * (int)rows[n]["ProductPrice"];
+						rows[n]["ProductPriceTotal"] = quantity * (int)rows[n]["ProductPrice"];
 					}
 					n++;
 					Label1.Text = ((TextBox)item.FindControl("QuantityTextBox")).Text+"         kkkkkkkkkkkkkkk";
