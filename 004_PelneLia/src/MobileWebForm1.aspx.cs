@@ -55,7 +55,6 @@ namespace PelneLia
 				mySqlDataReader.Close();
 				suppliers.DataSource = supplierlist;
 				suppliers.DataBind();
-				mySqlConnection.Close();
 			}
 			catch(Exception w)
 			{
@@ -139,7 +138,6 @@ namespace PelneLia
 				// the supplier form stays active and the message goes to serverMessage.
 				this.ActiveForm = ProductsInfoForm;
 				mySqlDataReader.Close();
-				mySqlConnection.Close();
 			}
 			catch(Exception w)
 			{
