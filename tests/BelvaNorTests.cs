@@ -17,16 +17,10 @@ namespace Tests
 	public class BelvaNorTests : IClassFixture<BelvaNorHost>
 	{
 		readonly BelvaNorHost host;
-		static int next;
 
 		public BelvaNorTests(BelvaNorHost host)
 		{
 			this.host = host;
-		}
-
-		static string NewId()
-		{
-			return "c" + (DateTime.Now.Ticks % 100000000) + "x" + next++;
 		}
 
 		static object Query(string sql, string id)
@@ -101,7 +95,7 @@ namespace Tests
 		[Fact]
 		public void JoinStoresTheCustomerWithTheHashAndLogsIn()
 		{
-			string id = NewId();
+			string id = WebHost.NewId("c");
 			WebSession session = Join(id, "secret", "홍길동");
 			Assert.EndsWith("/Default.aspx", session.Url);
 			Assert.Contains(id + "( 홍길동 )님 반갑습니다", session.Html);
@@ -121,7 +115,7 @@ namespace Tests
 		[Fact]
 		public void LogInWithTheRightPasswordOnlyAndLogOut()
 		{
-			string id = NewId();
+			string id = WebHost.NewId("c");
 			Join(id, "right", "고객");
 			var session = new WebSession(host.BaseUrl);
 			session.Get("LogIn.aspx");
@@ -139,7 +133,7 @@ namespace Tests
 		[Fact]
 		public void ErrorPageShowsWhenAPageFailsAndDefault2Renders()
 		{
-			string id = NewId();
+			string id = WebHost.NewId("c");
 			Join(id, "p", "first");
 			WebSession session = Join(id, "p", "second");
 			Assert.Contains("ErrorPage.aspx", session.Url);
@@ -199,7 +193,7 @@ namespace Tests
 		[Fact]
 		public void OrderAfterLogInStoresTheOrderAndEmptiesTheCart()
 		{
-			string id = NewId();
+			string id = WebHost.NewId("c");
 			Join(id, "p", "주문자");
 			var session = new WebSession(host.BaseUrl);
 			session.Get("AddCart.aspx?productId=1");
@@ -222,7 +216,7 @@ namespace Tests
 			var sessions = new WebSession[8];
 			for (int i = 0; i < sessions.Length; i++)
 			{
-				sessions[i] = Join(NewId(), "p", "동시");
+				sessions[i] = Join(WebHost.NewId("c"), "p", "동시");
 				sessions[i].Get("AddCart.aspx?productId=2");
 				sessions[i].Get("OrderProduct.aspx");
 			}

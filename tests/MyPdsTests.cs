@@ -14,7 +14,6 @@ namespace Tests
 	public class MyPdsTests : IClassFixture<MyPdsHost>
 	{
 		readonly MyPdsHost host;
-		static int next;
 
 		public MyPdsTests(MyPdsHost host)
 		{
@@ -24,7 +23,7 @@ namespace Tests
 		/// <summary>A new user of the archive, logged in on a new session.</summary>
 		WebSession LogIn(string name = "사용자")
 		{
-			string login = "u" + (DateTime.Now.Ticks % 100000000) + "x" + next++;
+			string login = WebHost.NewId("u");
 			using (var connection = new SqlConnection("server=localhost;uid=sa;pwd=x;database=pds"))
 			{
 				connection.Open();

@@ -14,6 +14,7 @@ namespace Tests
 		public static readonly string Root = FindRoot();
 		public readonly string BaseUrl;
 		readonly int port;
+		static int next;
 
 		protected WebHost(string webRoot, int port)
 		{
@@ -36,6 +37,12 @@ namespace Tests
 				if (process.ExitCode != 0)
 					throw new InvalidOperationException("webhost.sh " + arguments + " failed");
 			}
+		}
+
+		/// <summary>An id no earlier test run has used: the prefix, the time and a counter.</summary>
+		public static string NewId(string prefix)
+		{
+			return prefix + (DateTime.Now.Ticks % 100000000) + "x" + System.Threading.Interlocked.Increment(ref next);
 		}
 
 		static string FindRoot()
